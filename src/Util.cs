@@ -85,8 +85,7 @@ namespace Kiosco590
             // Return the folder where the application is running from
             try
             {
-                // CodeBase is a file URI, so the directory returned keeps its "file:" prefix.
-                return Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+                return Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
             }
             catch (Exception ex)
             {
@@ -177,7 +176,7 @@ namespace Kiosco590
             try
             {
                 // Load the app config file
-                string strFile = Assembly.GetExecutingAssembly().GetName().CodeBase + ".config";
+                string strFile = Util.GetAppPath() + "\\" + Util.GetAppName() + ".exe.config";
 
                 if (!File.Exists(strFile))
                 {
