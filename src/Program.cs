@@ -38,8 +38,9 @@ internal static class Program
             }
             Application.Exit();
         }
-        catch (Exception)
+        catch (Exception ex)
         {
+            Util.GrabaLog("Program - " + ex.Message, "E");
         }
     }
 }

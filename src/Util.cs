@@ -50,9 +50,7 @@ namespace Kiosco590
                         }
                         else if (key == "TiempoExposicion")
                         {
-                            // int.Parse throws on bad text, which ends the loop, so keys after it
-                            // are not read; Puerto uses CInt and falls back to 0 instead.
-                            Global.TiempoExposicion = int.Parse(val);
+                            Global.TiempoExposicion = Util.CInt(val);
                         }
                         else if (key == "NivelLog")
                         {
@@ -208,10 +206,8 @@ namespace Kiosco590
                     {
                         foreach (XmlNode node in parent.ChildNodes)
                         {
-                            // Every child of appSettings must have a key attribute; a comment node
-                            // or an element without one makes this throw and aborts the whole
-                            // save.
-                            if (node.Attributes["key"].Value.Equals(key))
+                            // A comment node or an element without a key attribute is skipped.
+                            if (node.Attributes?["key"]?.Value == key)
                             {
                                 node.Attributes["value"].Value = value;
                                 added = true;
@@ -288,7 +284,8 @@ namespace Kiosco590
                     {
                         // Duplicate keys are merged by NameValueCollection into one
                         // comma-separated value, which then fails to parse as a number.
-                        appsettings.Add(node2.Attributes["key"].Value, node2.Attributes["value"].Value);
+                        if (node2.Attributes?["key"] != null)
+                            appsettings.Add(node2.Attributes["key"].Value, node2.Attributes["value"].Value);
                     }
                 }
 
@@ -364,10 +361,10 @@ namespace Kiosco590
         public static string RealizarConsultaTCP(String strEnvio)
         {
             String responseData = "";
+            TcpClient client = null;
 
             try
             {
-                TcpClient client;
                 NetworkStream stream;
                 Byte[] data = new byte[256];
 
@@ -385,21 +382,21 @@ namespace Kiosco590
 
                 responseData = System.String.Empty;
 
-                // The reply is read 256 bytes at a time.
+                // The reply is read 256 bytes at a time until the server closes the connection,
+                // and decoded once whole so a character split across two reads stays intact.
                 data = new Byte[256];
+                MemoryStream recibido = new MemoryStream();
 
                 // bytes count to represent the response
                 Int32 bytes = stream.Read(data, 0, data.Length);
-                responseData += System.Text.Encoding.UTF8.GetString(data, 0, bytes);
+                recibido.Write(data, 0, bytes);
 
-                // Reading stops once no bytes are buffered yet, so a reply that arrives in delayed
-                // pieces can come back cut short. A multi-byte character split across two reads
-                // does not decode correctly.
-                while (stream.DataAvailable)
+                while (bytes > 0)
                 {
                     bytes = stream.Read(data, 0, data.Length);
-                    responseData += System.Text.Encoding.UTF8.GetString(data, 0, bytes);
+                    recibido.Write(data, 0, bytes);
                 }
+                responseData = System.Text.Encoding.UTF8.GetString(recibido.ToArray());
 
                 stream.Close();
                 client.Close();
@@ -409,6 +406,8 @@ namespace Kiosco590
             catch (Exception x)
             {
                 Util.GrabaLog("Util - RealizaConsultaTCP - " + x.Message, "E");
+                if (client != null)
+                    client.Close();
                 responseData = "";
                 return responseData;
             }

@@ -43,6 +43,18 @@ namespace Kiosco590.Tests
         }
 
         [Fact]
+        public void UnComentarioEnAppSettingsNoImpideLeerNiGrabar()
+        {
+            Ayuda.EscribirConfig("Server=127.0.0.1", "Puerto=5000", "TiempoExposicion=5", "UsaWebService=SI", "NivelLog=I");
+            File.WriteAllText(Ayuda.ArchivoConfig, File.ReadAllText(Ayuda.ArchivoConfig).Replace("<appSettings>", "<appSettings><!-- servidor de precios --><clear />"));
+            Global.Server = "";
+            Util.LeerConfiguracion();
+            Assert.Equal("127.0.0.1", Global.Server);
+            Ejecutar("btnAceptar");
+            Assert.Contains("<add key=\"Server\" value=\"localhost\" />", File.ReadAllText(Ayuda.ArchivoConfig));
+        }
+
+        [Fact]
         public void CancelarNoGrabaNada()
         {
             Ayuda.EscribirConfig("Server=127.0.0.1", "Puerto=5000", "TiempoExposicion=5", "UsaWebService=SI", "NivelLog=I");

@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -85,6 +86,30 @@ namespace Kiosco590.Tests
         {
             Label lbl = Abrir(usaWebService, servidor.Puerto);
             Escanear("7790001000028");
+            Assert.Equal("Azúcar común 1 kg\n$ 980,00", lbl.Text);
+        }
+
+        [Fact]
+        public void PorTcpUnaRespuestaQueLlegaEnPartesSeMuestraCompleta()
+        {
+            TcpListener lento = new TcpListener(IPAddress.Loopback, 0);
+            lento.Start();
+            new Thread(() =>
+            {
+                using (TcpClient c = lento.AcceptTcpClient())
+                {
+                    NetworkStream s = c.GetStream();
+                    s.Read(new byte[256], 0, 256);
+                    byte[] parte = Encoding.UTF8.GetBytes("Azúcar común 1 kg\n");
+                    s.Write(parte, 0, parte.Length);
+                    Thread.Sleep(300);
+                    parte = Encoding.UTF8.GetBytes("$ 980,00");
+                    s.Write(parte, 0, parte.Length);
+                }
+            }).Start();
+            Label lbl = Abrir("NO", ((IPEndPoint)lento.LocalEndpoint).Port);
+            Escanear("7790001000028");
+            lento.Stop();
             Assert.Equal("Azúcar común 1 kg\n$ 980,00", lbl.Text);
         }
 
