@@ -366,9 +366,7 @@ namespace Kiosco590
             try
             {
                 NetworkStream stream;
-                Byte[] data = new byte[256];
-
-                data = System.Text.Encoding.UTF8.GetBytes(strEnvio);
+                Byte[] data = System.Text.Encoding.UTF8.GetBytes(strEnvio);
 
                 // Now Connect
                 client = new TcpClient(Global.Server, Global.Puerto);
@@ -377,11 +375,6 @@ namespace Kiosco590
 
                 // Receive the TcpServer.response.
                 // Buffer to store the response bytes.
-                responseData = "";
-
-
-                responseData = System.String.Empty;
-
                 // The reply is read 256 bytes at a time until the server closes the connection,
                 // and decoded once whole so a character split across two reads stays intact.
                 data = new Byte[256];
